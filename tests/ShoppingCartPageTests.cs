@@ -63,6 +63,12 @@ namespace TelerikMvcApplication2.Tests
             Assert.Contains("<h1>Shopping cart 1</h1>", page.Item2);
             var items = Item.Matches(page.Item2);
             Assert.Equal(Enumerable.Range(0, 40).Select(i => i.ToString()), items.Cast<Match>().Select(m => m.Groups[1].Value));
+            foreach (Match item in items)
+            {
+                // Total is the shown shipment quantities times the price.
+                var shipped = item.Groups[7].Captures.Cast<Capture>().Sum(c => int.Parse(c.Value));
+                Assert.Equal(shipped * int.Parse(item.Groups[3].Value), int.Parse(item.Groups[4].Value));
+            }
             return items;
         }
 

@@ -44,9 +44,8 @@ namespace TelerikMvcApplication2.Entities
             Quantity = new Random().Next(200);
             Thread.Sleep(5);
             ShoppingCartItemId = index;
-            // Lazy iterator, so each enumeration builds a new shipment with new random values;
-            // Total and the view may see different ones.
-            ShoppingCartItemShipmentList = GetShoppingCartItemShipmentList(index);
+            // Built once, so Total and the view see the same shipments.
+            ShoppingCartItemShipmentList = GetShoppingCartItemShipmentList(index).ToList();
             // Total uses the shipment quantities, not Quantity above, e.g. one shipment of 12 at
             // price 30 gives 360.
             Total = ShoppingCartItemShipmentList.Sum(i => i.Quantity) * CustomerPrice;
