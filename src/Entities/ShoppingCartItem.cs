@@ -38,7 +38,7 @@ namespace TelerikMvcApplication2.Entities
             CustomerPrice = new Random().Next(100);
             Thread.Sleep(5);
             Product = new Product();
-            ProductId = new Random().Next(8000);
+            ProductId = Product.ProductId;
             Thread.Sleep(5);
             ShoppingCartId = shoppingCartId;
             Quantity = new Random().Next(200);
